@@ -40,9 +40,7 @@ public class BearSpawner : MonoBehaviour {
 		for(int i = 0 ; i < enemiesToSpawnAtTheSameTime ; i++){
 			GameObject go = enemyPrefabs[Random.Range (0,enemyPrefabs.Length)];
 			Transform tr = spawnPoints[Random.Range (0,spawnPoints.Length)];
-			// With <=, the count can reach TotalBearToSpawn + 1. For example, with a total of 5,
-			// spawning continues while BearSpawn is 0 through 5, which makes six.
-			if(GameManager.Instance.BearSpawn <= GameManager.Instance.TotalBearToSpawn){
+			if(GameManager.Instance.BearSpawn < GameManager.Instance.TotalBearToSpawn){
 				Instantiate(go,tr.position,tr.rotation);
 				GameManager.Instance.BearSpawn ++;
 			}
