@@ -42,14 +42,15 @@ public static class Program {
 			Run(float.Parse(w[1]));
 			return;
 		}
+		GameObject target = GameObject.Find(w[0]);
 		if (w[0] == "key")
 			Engine.Key(Enum.Parse<KeyCode>(w[1]), w[2] == "down");
 		else if (w[0] == "axis")
 			Engine.Axis(w[1], float.Parse(w[2]));
-		else if (GameObject.Find(w[0]) == null)
+		else if (target == null)
 			Console.WriteLine("no active object " + w[0]);
 		else
-			GameObject.Find(w[0]).SendMessage(w[1], w.Length > 2 ? Argument(string.Join(" ", w.Skip(2))) : null);
+			target.SendMessage(w[1], w.Length > 2 ? Argument(string.Join(" ", w.Skip(2))) : null);
 		Engine.Frame(0.02f);
 	}
 
@@ -61,13 +62,15 @@ public static class Program {
 		if (float.TryParse(text, out real))
 			return real;
 		GameObject go = GameObject.Find(text);
-		return go != null && go.GetComponent<Collider>() != null ? go.GetComponent<Collider>() : text;
+		Collider collider = go == null ? null : go.GetComponent<Collider>();
+		return collider != null ? collider : text;
 	}
 
 	public static string Status () {
 		if (Application.loadedLevelName != "Startup")
 			return "[" + Application.loadedLevelName + "]";
 		GameManager gm = GameManager.Instance;
+		Animator rig = Find<Animator>("Rig");
 		string s = "[" + gm.activeState + "]";
 		foreach (KeyValuePair<MonoBehaviour, GameObject> p in ui) {
 			UILabel label = p.Value.GetComponent<UILabel>();
@@ -77,7 +80,7 @@ public static class Program {
 		s += " | kills " + gm.TotalDinoKill + "/" + gm.ToNumberOfDinoTOKill + " spawned " + gm.BearSpawn + "/" + gm.TotalBearToSpawn
 			+ " time " + gm.timeRemaining.ToString("0.0") + " health " + gm.PlayerHealth + " lap " + gm.currentLap + " next " + gm.NextCheckPoint.name
 			+ " | forward " + InstantiateParms.Instance.ForwardValue + " reverse " + InstantiateParms.Instance.ReverseValue + " brake " + InstantiateParms.Instance.BrakeValue
-			+ " | rig roar " + Find<Animator>("Rig").GetBool("CanRoar") + " move " + Find<Animator>("Rig").GetFloat("MoveF");
+			+ " | rig roar " + rig.GetBool("CanRoar") + " move " + rig.GetFloat("MoveF");
 		foreach (GameObject go in Engine.scene.Where(g => g.activeSelf && g.tag == "Enemy")) {
 			DinoAI dino = go.GetComponent<DinoAI>();
 			s += " | " + go.name + " " + (dino != null ? dino.enemyState.ToString() : go.GetComponent<StageAI>().enemyState.ToString()) + " z " + go.transform.position.z.ToString("0.0");

@@ -316,7 +316,7 @@ namespace UnityEngine {
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		internal static List<Routine> routines = new List<Routine>(), invokes = new List<Routine>();
 		internal static List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
-		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
 		// A prefab is kept out of the scene: it runs nothing and is found by nothing until it is instantiated.
 		public static void Prefab(GameObject go) {
@@ -394,14 +394,13 @@ namespace UnityEngine {
 
 		// Looked up by name up the class chain, private methods included, as the engine does.
 		internal static MethodInfo Method(Type type, string name) {
-			string key = type.FullName + "." + name;
-			if (!methods.ContainsKey(key)) {
-				MethodInfo found = null;
+			MethodInfo found;
+			if (!methods.TryGetValue((type, name), out found)) {
 				for (Type t = type; found == null && t != typeof(MonoBehaviour); t = t.BaseType)
 					found = t.GetMethod(name, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				methods[key] = found;
+				methods[(type, name)] = found;
 			}
-			return methods[key];
+			return found;
 		}
 	}
 }
