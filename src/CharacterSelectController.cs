@@ -106,7 +106,7 @@ public class CharacterSelectController : MonoBehaviour {
 					break;		
 			case 1 : 
 					currentInstantiateNo =  0;
-					SoundManager.PlaySFX("Slidee");
+					SoundManager.PlaySFX("Slide");
 					TweenMove(Gun2 , 3000);
 					TweenMove(Gun1 , 0);
 					rigthArrowButton.SetActive (false);

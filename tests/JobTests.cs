@@ -75,6 +75,8 @@ public class JobTests : SceneTest {
 		Assert.Equal(3000, select.Gun4.transform.localPosition.x);
 		Assert.Equal(0, select.Gun3.transform.localPosition.x);
 		Assert.True(Shown("LeftArrow"));
+		Do("CharacterSelect OnRightArrowButtonClicked", "CharacterSelect OnRightArrowButtonClicked");
+		Assert.Equal("Slide", SoundManager.played[SoundManager.played.Count - 1]);
 		gm.IsGun1Purchased = 1;
 		Do("CharacterSelect OnHomeButtonClicked", "MainMenu OnPlayButtonClick");
 		Assert.Equal("MysteryGun", select.MysteryCharcaterMat.GetTexture("_MainTex").name);
