@@ -25,7 +25,7 @@ public static class Program {
 	}
 
 	public static void Register () {
-		Engine.scenes["Splash"] = () => Make<LoaderControler>("Loader", false).gameObject.SetActive(true);
+		Engine.scenes["Splash"] = () => Make<LoaderController>("Loader", false).gameObject.SetActive(true);
 		Engine.scenes["Startup"] = Startup;
 	}
 
@@ -204,7 +204,7 @@ public static class Program {
 		Make<CarSpinController>("Car", true, 1000, -50);
 		GameObject racer = Make("Racer", true, 1000, 0, "COLTOP");
 		racer.AddComponent<CapsuleCollider>();
-		racer.AddComponent<DriectionController>();
+		racer.AddComponent<DirectionController>();
 		gm.checkPoints = new GameObject[7];
 		for (int i = 0; i < 7; i++) {
 			CheckPoint checkPoint = Make<CheckPoint>("CheckPoint" + i, true, 1000, 20 * i + 20);
@@ -214,7 +214,7 @@ public static class Program {
 		gm.NextCheckPoint = gm.checkPoints[0];
 		Make<FlagController>("Flag", true, 1000, 10).SCORE = 10;
 		Show(Make<ChooseColor>("ColorLabel", true).gameObject).AddComponent<UILabel>();
-		Make<TEEE>("Rig", true, 1000, -100).gameObject.AddComponent<Animator>();
+		Make<AnimatorTestController>("Rig", true, 1000, -100).gameObject.AddComponent<Animator>();
 
 		foreach (GameObject go in shown)
 			go.SetActive(true);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class DriectionController : MonoBehaviour {
+public class DirectionController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {

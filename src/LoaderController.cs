@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class LoaderControler : MonoBehaviour {
+public class LoaderController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class TEEE : MonoBehaviour {
+public class AnimatorTestController : MonoBehaviour {
 
 	private Animator anim;
 	private float move;
