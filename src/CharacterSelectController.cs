@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Gun carousel. currentInstantiateNo is the gun shown, 0 to 3. Panels slide on local X, and the
+/// Gun carousel. currentGunNo is the gun shown, 0 to 3. Panels slide on local X, and the
 /// shown panel sits at 0.
 /// </summary>
 public class CharacterSelectController : MonoBehaviour {
 	
 	public bool IsDebug;
-	int currentInstantiateNo;
+	int currentGunNo;
 	
 	public GameObject Gun1;
 	public GameObject Gun2;
@@ -29,19 +29,19 @@ public class CharacterSelectController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		currentInstantiateNo =  0;
-		DisplayMyteryChracter();
+		currentGunNo =  0;
+		DisplayMysteryCharacter();
 	}
 	
 	public void OnEnable(){		
-		DisplayMyteryChracter();
+		DisplayMysteryCharacter();
 	}
 	
 	/// <summary>
 	/// Shows the coloured texture once IsGun1Purchased is 1, otherwise the black one. It runs on
 	/// every enable, so returning to the screen shows the current flag.
 	/// </summary>
-	public void DisplayMyteryChracter(){
+	public void DisplayMysteryCharacter(){
 		if(GameManager.Instance.IsGun1Purchased == 1){
 			MysteryCharcaterMat.SetTexture("_MainTex" , MysterycharacterTexture);				
 		}else{
@@ -59,22 +59,22 @@ public class CharacterSelectController : MonoBehaviour {
 	/// </summary>
 	public void OnLeftArrowButtonClicked(){
 		SoundManager.PlaySFX("Click");
-		switch(currentInstantiateNo){			
+		switch(currentGunNo){			
 			case 0 : 
-					currentInstantiateNo =  1;
+					currentGunNo =  1;
 					SoundManager.PlaySFX("Slide");
 					TweenMove(Gun1 , -3000);
 					TweenMove(Gun2 , 0);
 					rigthArrowButton.SetActive (true);
 					break;
 			case 1 :  
-					currentInstantiateNo =  2; 
+					currentGunNo =  2; 
 					SoundManager.PlaySFX("Slide");
 					TweenMove(Gun2 , -3000);
 					TweenMove(Gun3 , 0);
 				break;			
 			case 2 : 
-					currentInstantiateNo =  3;
+					currentGunNo =  3;
 					SoundManager.PlaySFX("Slide");
 					TweenMove(Gun3 , -3000);
 					TweenMove(Gun4, 0);
@@ -88,24 +88,24 @@ public class CharacterSelectController : MonoBehaviour {
 	/// </summary>
 	public void OnRightArrowButtonClicked(){
 		SoundManager.PlaySFX("Click");
-		switch(currentInstantiateNo){
+		switch(currentGunNo){
 			
 			case 3 : 
-					currentInstantiateNo =  2; 
+					currentGunNo =  2; 
 					TweenMove(Gun4 , 3000);
 					TweenMove(Gun3 , 0);
 					SoundManager.PlaySFX("Slide");
 					leftArrowButton.SetActive (true);
 					break;
 			case 2 : 
-					currentInstantiateNo =  1; 
+					currentGunNo =  1; 
 					TweenMove(Gun3 , 3000);
 					TweenMove(Gun2 , 0);
 					SoundManager.PlaySFX("Slide");
 					leftArrowButton.SetActive (true);
 					break;		
 			case 1 : 
-					currentInstantiateNo =  0;
+					currentGunNo =  0;
 					SoundManager.PlaySFX("Slide");
 					TweenMove(Gun2 , 3000);
 					TweenMove(Gun1 , 0);
@@ -116,7 +116,7 @@ public class CharacterSelectController : MonoBehaviour {
 	
 	public void OnNextButtonClicked(){
 		SoundManager.PlaySFX("Click");
-		SelectInstantiate();
+		SelectGun();
 	}
 	
 	/// <summary>
@@ -141,16 +141,16 @@ public class CharacterSelectController : MonoBehaviour {
 	/// numbered one lower, so index 1 uses IsGun1Purchased. An unbought gun starts a purchase
 	/// instead of the game.
 	/// </summary>
-	public void SelectInstantiate(){
+	public void SelectGun(){
 		if(IsDebug){
-			GameManager.Instance.CurrentSelectGun = currentInstantiateNo;
+			GameManager.Instance.CurrentSelectGun = currentGunNo;
 			GameManager.Instance.ChangeState(GameManager.State.GAME_OBJECTIVE);
 		}else{
-		if(currentInstantiateNo == 0){
-			GameManager.Instance.CurrentSelectGun = currentInstantiateNo;
+		if(currentGunNo == 0){
+			GameManager.Instance.CurrentSelectGun = currentGunNo;
 			GameManager.Instance.ChangeState(GameManager.State.GAME_OBJECTIVE);
 		}
-		else if(currentInstantiateNo == 1){
+		else if(currentGunNo == 1){
 			if(GameManager.Instance.IsGun1Purchased == 1){
 				GameManager.Instance.CurrentSelectGun = 1;
 				GameManager.Instance.ChangeState(GameManager.State.GAME_OBJECTIVE);
@@ -159,15 +159,15 @@ public class CharacterSelectController : MonoBehaviour {
 				GoogleIAB.Instance().Purchase("com.ixmetec.deerhunt.gun2");
 			}
 		}
-		else if(currentInstantiateNo == 2){
+		else if(currentGunNo == 2){
 			if(GameManager.Instance.IsGun2Purchased == 1){
-				GameManager.Instance.CurrentSelectGun = currentInstantiateNo;
+				GameManager.Instance.CurrentSelectGun = currentGunNo;
 				GameManager.Instance.ChangeState(GameManager.State.GAME_OBJECTIVE);
 			}else{
 			GoogleIAB.Instance().Purchase("com.ixmetec.deerhunt.gun3");
 			}
 		}
-		else if(currentInstantiateNo == 3){
+		else if(currentGunNo == 3){
 			if(GameManager.Instance.IsGun3Purchased == 1){			
 				GameManager.Instance.CurrentSelectGun = 3;
 				GameManager.Instance.ChangeState(GameManager.State.GAME_OBJECTIVE);
