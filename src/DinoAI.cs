@@ -27,7 +27,7 @@ public abstract class DinoAI : MonoBehaviour {
 	public float roaring;
 	public float speed;
 	
-	public abstract void ApplyDamage(int demage);
+	public abstract void ApplyDamage(int damage);
 	
 	public Vector3 velocity = Vector3.zero;
 	public bool loop = true;	
@@ -148,7 +148,7 @@ public abstract class DinoAI : MonoBehaviour {
 	}
 	
 	
-	public void ChangeEnemeyState(EnemyStates enmState){
+	public void ChangeEnemyState(EnemyStates enmState){
 	enemyState = enmState;
 	SetAnimation();
 	}

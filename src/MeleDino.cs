@@ -7,13 +7,13 @@ public class MeleDino : DinoAI {
 	
 	public int life ;
 	
-	private bool isDemage;
+	private bool isDamageDealt;
 	
 	// Use this for initialization
 	void Start () {
 		Init();
-		ChangeEnemeyState(EnemyStates.RUN);
-		isDemage = false;
+		ChangeEnemyState(EnemyStates.RUN);
+		isDamageDealt = false;
 	}
 	
 	// Update is called once per frame
@@ -29,23 +29,23 @@ public class MeleDino : DinoAI {
 		if(GetDistance()  < 2.5f){
 			SoundManager.PlaySFX("Attack");
 		}
-		// isDemage limits the hit to one physics step. DinoEnd removes the object a second later,
+		// isDamageDealt limits the hit to one physics step. DinoEnd removes the object a second later,
 		// and the hit would repeat until then.
-		if(GetDistance()  < 1.5f && isDemage == false){
+		if(GetDistance()  < 1.5f && isDamageDealt == false){
 			targetPlayer.BroadcastMessage("ShowDemage");	
-			isDemage = true;
+			isDamageDealt = true;
 			GameManager.Instance.PlayerHealth -= 20;
 			DinoEnd();
 		}
 	}
 	
 	
-	public override void ApplyDamage(int demage){
+	public override void ApplyDamage(int damage){
 		if(life <= 0){
 			return;
 		}
 		
-		life -= demage;
+		life -= damage;
 		
 		if(life<= 0){
 			Die();		

@@ -25,7 +25,7 @@ public class NormalAI : DinoAI {
 
 	}
 	
-	public override void ApplyDamage(int demage){
+	public override void ApplyDamage(int damage){
 		if(life <= 0){
 			return;
 		}
@@ -33,7 +33,7 @@ public class NormalAI : DinoAI {
 		// Being hit pauses walking while the roar drains.
 		roaring = 0.1f;
 		RoarSound();
-		life -= demage;
+		life -= damage;
 		if(life<= 0){
 			Die();		
 		}

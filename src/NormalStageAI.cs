@@ -30,7 +30,7 @@ public class NormalStageAI : StageAI {
 	/// target at speed 10.
 	/// </summary>
 	public void RunAway(){
-		ChangeEnemeyState(EnemyStates.RUN);
+		ChangeEnemyState(EnemyStates.RUN);
 		speed = 10;
 		Debug.Log("   RUN RUNN   :::: ");
 		SoundManager.PlaySFX("run");
@@ -48,12 +48,12 @@ public class NormalStageAI : StageAI {
 	}
 	
 	
-	public override void ApplyDamage(int demage){
+	public override void ApplyDamage(int damage){
 		if(life <= 0){
 			return;
 		}
 		SearchDeers();
-		life -= demage;
+		life -= damage;
 		
 		if(life<= 0){
 			Die();		

@@ -31,7 +31,7 @@ public abstract class StageAI : MonoBehaviour {
 	public float roaring;
 	public float speed;
 	
-	public abstract void ApplyDamage(int demage);
+	public abstract void ApplyDamage(int damage);
 	
 	public Vector3 velocity = Vector3.zero;
 	public bool loop = true;	
@@ -164,7 +164,7 @@ public abstract class StageAI : MonoBehaviour {
 }
 	
 	
-	public void ChangeEnemeyState(EnemyStates enmState){
+	public void ChangeEnemyState(EnemyStates enmState){
 	enemyState = enmState;	
 	SetAnimation();
 	}
