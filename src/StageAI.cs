@@ -151,7 +151,7 @@ public abstract class StageAI : MonoBehaviour {
 	public void SetAnimation()
 	{		
 		if(enemyState == EnemyStates.WALK){
-			(gameObject.GetComponent(typeof(Animation)) as Animation).Play("walk");
+			gameObject.GetComponent<Animation>().Play("walk");
 		}
 		else if(enemyState == EnemyStates.ROAR){
 			anim.SetBool("CanRoar",true);
@@ -159,7 +159,7 @@ public abstract class StageAI : MonoBehaviour {
 		}
 		else if (enemyState == EnemyStates.RUN){
 		Debug.Log(" Now running  :");			
-		(gameObject.GetComponent(typeof(Animation)) as Animation).Play ("run");
+		gameObject.GetComponent<Animation>().Play ("run");
 	}
 }
 	
@@ -174,7 +174,7 @@ public abstract class StageAI : MonoBehaviour {
 		enemyState = EnemyStates.DIE;
 		SoundManager.PlaySFX("death");
 		SoundManager.PlaySFX("DeerWalk");
-		(gameObject.GetComponent(typeof(Animation)) as Animation).Play("death");
+		gameObject.GetComponent<Animation>().Play("death");
 		// Lowers the body by 1 unit as the death clip plays.
 		gameObject.transform.position = new Vector3(gameObject.transform.position.x , gameObject.transform.position.y -1, gameObject.transform.position.z);
 		
