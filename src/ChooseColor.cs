@@ -18,7 +18,6 @@ public class ChooseColor : MonoBehaviour {
 	/// as it is.
 	/// </summary>
 	public void DisplayCOlorToSelect(){
-		string finalText = string.Empty;
 		if(GameManager.Instance.FindingText.Equals("selection_ball_1")){			
 			GameManager.Instance.FindingText = "Green Ball";
 		}else if(GameManager.Instance.FindingText.Equals("selection_ball_2")){			

@@ -111,7 +111,6 @@ public abstract class DinoAI : MonoBehaviour {
 	public void FollowTarget(){
 		if((enemyState == EnemyStates.WALK ) || (enemyState == EnemyStates.RUN)){
 			transform.LookAt (targetPoint.transform.position);
-			Vector3 moveDirection = targetPoint.transform.position - transform.position;
 			transform.Translate (Vector3.forward *Time.deltaTime * speed);
 			if(Vector3.Distance(gameObject.transform.position , targetPoint.transform.position) < 1)
 			{

@@ -121,7 +121,6 @@ public abstract class StageAI : MonoBehaviour {
 		// removes the animal and counts no kill.
 		if(enemyState == EnemyStates.WALK ){
 			transform.LookAt (targetPoint.transform.position);
-			Vector3 moveDirection = targetPoint.transform.position - transform.position;
 			transform.Translate (Vector3.forward * Time.deltaTime * speed);
 			if(Vector3.Distance(gameObject.transform.position , targetPoint.transform.position) < 1)
 				{
@@ -130,7 +129,6 @@ public abstract class StageAI : MonoBehaviour {
 			
 		}else if(enemyState == EnemyStates.RUN){
 			transform.LookAt (targetPoint2.transform.position);
-			Vector3 moveDirection = targetPoint2.transform.position - transform.position;
 			transform.Translate (Vector3.forward * Time.deltaTime * speed);
 			if(Vector3.Distance(gameObject.transform.position , targetPoint2.transform.position) < 1)
 			{
