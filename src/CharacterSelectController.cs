@@ -152,7 +152,7 @@ public class CharacterSelectController : MonoBehaviour {
 		}
 		else if(currentGunNo == 1){
 			if(GameManager.Instance.IsGun1Purchased == 1){
-				GameManager.Instance.CurrentSelectGun = 1;
+				GameManager.Instance.CurrentSelectGun = currentGunNo;
 				GameManager.Instance.ChangeState(GameManager.State.GAME_OBJECTIVE);
 			}else{
 				// Starting a purchase does not change state, so the player stays on this screen.
@@ -169,7 +169,7 @@ public class CharacterSelectController : MonoBehaviour {
 		}
 		else if(currentGunNo == 3){
 			if(GameManager.Instance.IsGun3Purchased == 1){			
-				GameManager.Instance.CurrentSelectGun = 3;
+				GameManager.Instance.CurrentSelectGun = currentGunNo;
 				GameManager.Instance.ChangeState(GameManager.State.GAME_OBJECTIVE);
 			}else{
 				GoogleIAB.Instance().Purchase("com.ixmetec.deerhunt.gun4");

@@ -71,7 +71,7 @@ public class MainMenuController : MonoBehaviour {
 	public void OnPlayButtonClick()
 	{
 		
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);       
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);       
 		GameManager.Instance.ChangeState(GameManager.State.ChARACTER_SELECTION);
 		
 	}
@@ -84,7 +84,7 @@ public class MainMenuController : MonoBehaviour {
 	{
 		
 		// The click sounds before unmuting, so it may be silent if sound was muted.
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);       
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);       
 		GameManager.Instance.IsSoundOn = 0;
 		SoundManager.MuteSFX (false);
 		soundBtnOn.SetActive(true);
@@ -98,7 +98,7 @@ public class MainMenuController : MonoBehaviour {
 	public void OnSoundOnButtonClick()
 	{
 		
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);       
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);       
 		GameManager.Instance.IsSoundOn = 1;
 		SoundManager.MuteSFX (true);
 		soundBtnOn.SetActive(false);
@@ -112,7 +112,7 @@ public class MainMenuController : MonoBehaviour {
 	/// </summary>
 	public void OnMusicOffButtonClick()
 	{
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);
 		GameManager.Instance.IsMusicOn = 0;
 		SoundManager.MuteMusic (false);
 		musicBtnOn.SetActive(true);
@@ -123,7 +123,7 @@ public class MainMenuController : MonoBehaviour {
 	public void OnMusicOnButtonClick()
 	{
 
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);
 		GameManager.Instance.IsMusicOn = 1;
 		SoundManager.MuteMusic (true);
 		musicBtnOn.SetActive(false);
@@ -134,7 +134,7 @@ public class MainMenuController : MonoBehaviour {
 	public void OnRemoveAds()
 	{
 		
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);
 
 		Debug.Log ("  ::::  OnRemoveAds ::::::");
 
@@ -142,20 +142,20 @@ public class MainMenuController : MonoBehaviour {
 	
 	public void OnLeaderBoadButtonClick()
 	{
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);
 	}
 	
 	public void MoreGames()
 	{
 
 
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);
 		AdsManager.Instance.ShowFullScreenAds ();
 	}
 	
 	public void OnHelpButtonClicked()
 	{
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);
 		GameManager.Instance.ChangeState (GameManager.State.TUTORIAL);
 	}
 	

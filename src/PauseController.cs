@@ -17,7 +17,7 @@ public class PauseController : MonoBehaviour {
 	public void OnHomeButtonClicked()
 	{
 		
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);
 		// Pausing set timeScale to 0; it must return to 1 before leaving or the game stays frozen.
 		Time.timeScale = 1f;
 		HomeButton ();
@@ -26,7 +26,7 @@ public class PauseController : MonoBehaviour {
 	public void OnResumeButtonClicked()
 	{
 
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);
 		Time.timeScale = 1f;
 		ResumeButton ();
 	}

@@ -17,7 +17,7 @@ public class TutorialController : MonoBehaviour {
 	/// </summary>
 	public void OnHomeButtonClicked()
 	{
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);
 		GameManager.Instance.ChangeState (GameManager.State.MAIN_MENU);
 
 	}
@@ -27,6 +27,6 @@ public class TutorialController : MonoBehaviour {
 	/// </summary>
 	public void OnRestoreButtonClicked()
 	{
-		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, new Vector3(0,0,0), null);
+		SoundManager.PlaySFX("Click", false, 0, float.MaxValue, float.MaxValue, Vector3.zero, null);
 	}
 }
